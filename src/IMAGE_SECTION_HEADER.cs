@@ -1,0 +1,49 @@
+using System;
+using System.Runtime.InteropServices;
+using System.Runtime.CompilerServices;
+
+
+namespace acpi_extract
+{
+    [StructLayout(LayoutKind.Sequential)]
+    public unsafe struct IMAGE_SECTION_HEADER
+    {
+        public NameBuffer Name;
+        /// <summary>
+        /// Size = 8 pads the name to eight bytes; it has no terminator when all eight are used.
+        /// </summary>
+        [StructLayout(LayoutKind.Sequential, Size = 8)]
+        [UnsafeValueType]
+        public struct NameBuffer
+        {
+            public Byte FixedElementField;
+        }
+
+        /// <summary>
+        /// Both fields share offset zero; which one applies depends on the file type.
+        /// </summary>
+        [StructLayout(LayoutKind.Explicit)]
+        public unsafe struct _Misc
+        {
+            [FieldOffset(0)]
+            public UInt32 PhysicalAddress;
+            [FieldOffset(0)]
+            public UInt32 VirtualSize;
+        }
+        
+        public _Misc Misc;
+        public UInt32 VirtualAddress;
+        public UInt32 SizeOfRawData;
+        /// <summary>
+        /// File offset of the section's data, which differs from VirtualAddress; translate
+        /// addresses through these fields.
+        /// </summary>
+        public UInt32 PointerToRawData;
+        public UInt32 PointerToRelocations;
+        public UInt32 PointerToLinenumbers;
+        public UInt16 NumberOfRelocations;
+        public UInt16 NumberOfLinenumbers;
+        public UInt32 Characteristics;
+
+    }
+}
