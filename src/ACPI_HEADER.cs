@@ -8,7 +8,7 @@ namespace acpi_extract
     /// <summary>
     /// Sequential layout mirrors the 36-byte table header, so a raw read maps fields by offset.
     /// </summary>
-    [StructLayout(LayoutKind.Sequential)]
+    [StructLayout(LayoutKind.Sequential, Pack = 4)]
     public unsafe struct ACPI_HEADER
     {
         public UInt32 Signature;
