@@ -16,18 +16,10 @@ namespace acpi_extract
         public Byte Revision;
         public Byte Checksum;
 
-        public OEMIDBuffer OEMID;
-
         /// <summary>
-        /// Size = 6 reserves six bytes though only one field is declared; read the rest by pointer
-        /// from FixedElementField.
+        /// Six bytes; the field reads as a pointer to the first, so pass it with a length of 6.
         /// </summary>
-        [StructLayout(LayoutKind.Sequential, Size = 6)]
-        [UnsafeValueType]
-        public struct OEMIDBuffer
-        {
-            public Byte FixedElementField;
-        }
+        public fixed Byte OEMID[6];
         public UInt64 OEMTableID;
         public UInt32 OEMRevision;
         public UInt32 CreatorID;

@@ -8,16 +8,10 @@ namespace acpi_extract
     [StructLayout(LayoutKind.Sequential)]
     public unsafe struct IMAGE_SECTION_HEADER
     {
-        public NameBuffer Name;
         /// <summary>
-        /// Size = 8 pads the name to eight bytes; it has no terminator when all eight are used.
+        /// Eight bytes; the name has no terminator when all eight are used.
         /// </summary>
-        [StructLayout(LayoutKind.Sequential, Size = 8)]
-        [UnsafeValueType]
-        public struct NameBuffer
-        {
-            public Byte FixedElementField;
-        }
+        public fixed Byte Name[8];
 
         /// <summary>
         /// Both fields share offset zero; which one applies depends on the file type.

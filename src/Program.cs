@@ -66,7 +66,7 @@ namespace acpi_extract
                         written[signature] = count + 1;
                         string name = (count == 0 ? signature : signature + count) + ".aml";
                         File.WriteAllBytes(name, data[(int)p..(int)(p + table->Length)]);
-                        Console.WriteLine($"{name} {table->Length} {Encoding.ASCII.GetString(&table->OEMID.FixedElementField, 6)} {Encoding.ASCII.GetString((Byte*)&table->OEMTableID, 8)}");
+                        Console.WriteLine($"{name} {table->Length} {Encoding.ASCII.GetString(table->OEMID, 6)} {Encoding.ASCII.GetString((Byte*)&table->OEMTableID, 8)}");
                         p += table->Length - 1;
                     }
                 }
