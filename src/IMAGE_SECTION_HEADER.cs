@@ -17,7 +17,7 @@ namespace acpi_extract
         /// Both fields share offset zero; which one applies depends on the file type.
         /// </summary>
         [StructLayout(LayoutKind.Explicit)]
-        public unsafe struct _Misc
+        public struct _Misc
         {
             [FieldOffset(0)]
             public UInt32 PhysicalAddress;
